@@ -11,6 +11,7 @@ namespace LIB_LegendIssue
         {
             InitializeComponent();
             CreateChart();
+            this.RadChart1.ItemsSource = new ExampleViewModel().Data;
         }
 
         public void CreateChart()
