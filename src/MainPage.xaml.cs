@@ -42,7 +42,7 @@ namespace LIB_LegendIssue
 
             SeriesMapping serie2 = new SeriesMapping();
             StackedBar100SeriesDefinition definition2 = new StackedBar100SeriesDefinition();
-            definition2.Appearance.Fill = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 131, 255, 116));
+            definition2.Appearance.Fill = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 255, 116, 116));
             definition2.StackGroupName = "Stack1";
             // Reads the second inner list. The item mappings match the first series so both stack
             // on the same categories.

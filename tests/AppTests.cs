@@ -15,7 +15,7 @@ public class AppTests
     {
         StringWriter screen = new StringWriter();
         new App().Run(screen);
-        Assert.Equal("Legend: Success #FF83FF74\nLegend: F #FF83FF74\n0: 0.00%  Success | 0.00%  F\n"
+        Assert.Equal("Legend: Success #FF83FF74\nLegend: F #FFFF7474\n0: 0.00%  Success | 0.00%  F\n"
             + string.Concat(Enumerable.Range(1, 10).Select(i => i + ": 66.67%  Success | 33.33%  F\n")), screen.ToString());
     }
 
